@@ -1,0 +1,93 @@
+using System.Data;
+using System.Data.SQLite;
+using System.Linq;
+using System.Xml.Linq;
+using Xunit;
+
+namespace GalaxyImport.Tests
+{
+    public class cExportarTests : BaseDatos
+    {
+        // Risk p1 with corrective measures m1 and m2, both answered for centre ct1.
+        private const string riesgo =
+            "INSERT INTO centrosTrabajo (codCentroTrabajo, contrato, centroEvaluado) VALUES ('ct1', 'c-01', 'si');" +
+            "INSERT INTO tiposRiesgo VALUES ('tr1', 'Caídas', '1');" +
+            "INSERT INTO preguntasRiesgosEspecificos VALUES ('p1', 'tr1', '¿Suelo resbaladizo?');" +
+            "INSERT INTO medidasCorrectoras VALUES ('m1', 'p1', 'Secar', 'orden', 'no'), ('m2', 'p1', 'Señalizar', 'orden', 'no');" +
+            "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta, respuesta) VALUES ('r1', 'centrostrabajo', 'ct1', 'm1', 'si'), ('r2', 'centrostrabajo', 'ct1', 'm2', 'si');";
+
+        [Fact]
+        public void exportarEscribeLasFilasDeCadaTabla()
+        {
+            crearBaseDatos(
+                "INSERT INTO centrosTrabajo (codCentroTrabajo, contrato, centroEvaluado, DGETipoEvaluacion) VALUES ('ct1', 'c-01', 'si', 'inicial');" +
+                "INSERT INTO tiposRiesgo VALUES ('tr1', 'Caídas', '1');" +
+                "INSERT INTO preguntasRiesgosEspecificos VALUES ('p1', 'tr1', '¿Suelo resbaladizo?');" +
+                "INSERT INTO medidasCorrectoras VALUES ('m1', 'p1', 'Secar & <limpiar> \"ya\" ''hoy''', 'orden', 'no');" +
+                "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta, respuesta) VALUES ('r1', 'centrostrabajo', 'ct1', 'm1', 'si');" +
+                "INSERT INTO RecursosHumanos VALUES ('{ab-12}');");
+
+            Assert.Equal("", cExportar.exportar("tecnico"));
+
+            string texto = leerExportacion();
+            XElement raiz = XElement.Parse(texto);
+            Assert.Equal("ct1", (string)raiz.Element("centrostrabajo").Element("codCentroTrabajo"));
+            XElement respuesta = raiz.Element("respuestas_medidasCorrectoras_preguntasRiesgosEspecificos_tiposRiesgo_centrosTrabajo");
+            Assert.Equal("r1", (string)respuesta.Element("codrespuesta"));
+            Assert.Equal("æø", (string)respuesta.Element("motivo"));
+            Assert.Equal("æø", (string)respuesta.Element("probabilidad"));
+            Assert.Contains("<medida>Secar &amp; &lt;limpiar&gt; &quot;ya&quot; &apos;hoy&apos;</medida>", texto);
+            Assert.Equal("æø", (string)raiz.Element("trabajadores").Element("ultimaactualizacion"));
+            Assert.Equal("AB-12", (string)raiz.Element("RecursosHumanos").Element("rowguid"));
+        }
+
+        [Fact]
+        public void dameCentrosListaSoloLosCentrosEvaluados()
+        {
+            crearBaseDatos(
+                "INSERT INTO centrosTrabajo (codCentroTrabajo, contrato, centroEvaluado) VALUES ('ct1', 'c-01', 'si'), ('ct2', 'c-02', 'no');" +
+                "INSERT INTO partetecnico (contrato, centroTrabajo, empresa, direccion, fecha, horainicio) VALUES ('c-01', 'ct1', 'Acme', 'Calle Mayor 1', '2026-12-01', '09:00'), ('c-02', 'ct2', 'Otra', 'Calle Sol 2', '2026-12-02', '10:00');");
+
+            DataTable centros = new DataTable();
+            SQLiteDataReader leer = cExportar.dameCentros();
+            centros.Load(leer);
+            leer.Close();
+
+            DataRow centro = Assert.Single(centros.Rows.Cast<DataRow>());
+            Assert.Equal(new object[] { "c-01", "Acme", "Calle Mayor 1", "2026-12-01", "09:00" }, centro.ItemArray);
+        }
+
+        [Fact]
+        public void exportarCopiaElMotivoATodasLasRespuestasDelRiesgo()
+        {
+            crearBaseDatos(riesgo +
+                "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta) VALUES ('r3', 'centrostrabajo', 'ct2', 'm1');" +
+                "INSERT INTO motivosriesgosespecificos VALUES ('p1', 'centrostrabajo', 'ct1', 'Suelo mojado');");
+
+            Assert.Equal("", cExportar.exportar("tecnico"));
+
+            Assert.Equal("Suelo mojado", consultar("SELECT motivo FROM respuestas WHERE codrespuesta = 'r1'"));
+            Assert.Equal("Suelo mojado", consultar("SELECT motivo FROM respuestas WHERE codrespuesta = 'r2'"));
+            Assert.Equal("", consultar("SELECT motivo FROM respuestas WHERE codrespuesta = 'r3'"));
+        }
+
+        [Fact]
+        public void exportarCopiaProbabilidadYSeveridadALaRespuesta()
+        {
+            crearBaseDatos(riesgo +
+                "INSERT INTO probabilidadseveridad VALUES ('p1', 'centrostrabajo', 'ct1', 'Alta', 'Grave');");
+
+            Assert.Equal("", cExportar.exportar("tecnico"));
+
+            Assert.Equal("Alta|Grave", consultar("SELECT probabilidad || '|' || severidad FROM respuestas WHERE codrespuesta = 'r1'"));
+        }
+
+        [Fact]
+        public void exportarSinTablasDevuelveElError()
+        {
+            string error = cExportar.exportar("tecnico");
+
+            Assert.Contains("no such table", error);
+        }
+    }
+}
