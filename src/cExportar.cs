@@ -133,11 +133,7 @@ namespace GalaxyImport
                 // NewDataSet root.
                 for (int i = 0; i <= tabla.Length - 1; i++)
                 {
-                    // The whole query is lowercased before it runs. Quoted literals such as the
-                    // visit concepts, the technician name and the codes spliced in from
-                    // obtenerObjetivos and obtenerContratos therefore reach SQLite in lowercase
-                    // too.
-                    comm.CommandText = consulta[i].ToLower();
+                    comm.CommandText = consulta[i];
                     leer = comm.ExecuteReader();
                     // An empty result still writes one element whose every column holds the marker
                     // text. The receiving dataset then still sees the table and its column names.

@@ -20,22 +20,24 @@ namespace GalaxyImport.Tests
         public void exportarEscribeLasFilasDeCadaTabla()
         {
             crearBaseDatos(
-                "INSERT INTO centrosTrabajo (codCentroTrabajo, contrato, centroEvaluado, DGETipoEvaluacion) VALUES ('ct1', 'c-01', 'si', 'inicial');" +
-                "INSERT INTO tiposRiesgo VALUES ('tr1', 'Caídas', '1');" +
-                "INSERT INTO preguntasRiesgosEspecificos VALUES ('p1', 'tr1', '¿Suelo resbaladizo?');" +
-                "INSERT INTO medidasCorrectoras VALUES ('m1', 'p1', 'Secar & <limpiar> \"ya\" ''hoy''', 'orden', 'no');" +
-                "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta, respuesta) VALUES ('r1', 'centrostrabajo', 'ct1', 'm1', 'si');" +
+                "INSERT INTO centrosTrabajo (codCentroTrabajo, contrato, centroEvaluado, DGETipoEvaluacion) VALUES ('CT1', 'C-01', 'si', 'inicial');" +
+                "INSERT INTO partetecnico (contrato, centroTrabajo, concepto) VALUES ('C-01', 'CT1', '1ª Visita');" +
+                "INSERT INTO tiposRiesgo VALUES ('TR1', 'Caídas', '1');" +
+                "INSERT INTO preguntasRiesgosEspecificos VALUES ('P1', 'TR1', '¿Suelo resbaladizo?');" +
+                "INSERT INTO medidasCorrectoras VALUES ('M1', 'P1', 'Secar & <limpiar> \"ya\" ''hoy''', 'orden', 'no');" +
+                "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta, respuesta) VALUES ('R1', 'centrostrabajo', 'CT1', 'M1', 'si'), ('R2', 'centrostrabajo', 'CT1', 'M1', 'no');" +
                 "INSERT INTO RecursosHumanos VALUES ('{ab-12}');");
 
             Assert.Equal("", cExportar.exportar("tecnico"));
 
             string texto = leerExportacion();
             XElement raiz = XElement.Parse(texto);
-            Assert.Equal("ct1", (string)raiz.Element("centrostrabajo").Element("codCentroTrabajo"));
-            XElement respuesta = raiz.Element("respuestas_medidasCorrectoras_preguntasRiesgosEspecificos_tiposRiesgo_centrosTrabajo");
-            Assert.Equal("r1", (string)respuesta.Element("codrespuesta"));
-            Assert.Equal("æø", (string)respuesta.Element("motivo"));
-            Assert.Equal("æø", (string)respuesta.Element("probabilidad"));
+            Assert.Equal("C-01", (string)raiz.Element("partetecnico").Element("contrato"));
+            Assert.Equal("CT1", (string)raiz.Element("centrostrabajo").Element("codCentroTrabajo"));
+            XElement[] respuestas = raiz.Elements("respuestas_medidasCorrectoras_preguntasRiesgosEspecificos_tiposRiesgo_centrosTrabajo").ToArray();
+            Assert.Equal(new[] { "R1", "R2" }, respuestas.Select(r => (string)r.Element("codrespuesta")).OrderBy(c => c));
+            Assert.Equal("æø", (string)respuestas[0].Element("motivo"));
+            Assert.Equal("æø", (string)respuestas[0].Element("probabilidad"));
             Assert.Contains("<medida>Secar &amp; &lt;limpiar&gt; &quot;ya&quot; &apos;hoy&apos;</medida>", texto);
             Assert.Equal("æø", (string)raiz.Element("trabajadores").Element("ultimaactualizacion"));
             Assert.Equal("AB-12", (string)raiz.Element("RecursosHumanos").Element("rowguid"));
