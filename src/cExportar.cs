@@ -102,9 +102,7 @@ namespace GalaxyImport
                 
                 consulta[15] = "SELECT * FROM planesprevencion where exportar = 'si'";
                 consulta[16] = "SELECT partetecnico.contrato, partetecnico.centroTrabajo, centrostrabajo.fechaevaluacion as fecha, centrostrabajo.horainicio, centrostrabajo.horafin, partetecnico.rowguid, centrostrabajo.centroevaluado from partetecnico inner join centrostrabajo on partetecnico.centrotrabajo = centrostrabajo.codcentrotrabajo where centrostrabajo.centroevaluado = 'si'";
-                // LIMIT 0 means this query never returns rows. Ubicaciones is always written
-                // through the empty-result branch, with column names only.
-                consulta[17] = "SELECT longitud, latitud, altitud, fecha, tipo, '" + escapar(tecnico) + "' as Tecnico from ubicaciones WHERE codubicacion IS NULL ORDER BY fecha ASC LIMIT 0";
+                consulta[17] = "SELECT longitud, latitud, altitud, fecha, tipo, '" + escapar(tecnico) + "' as Tecnico from ubicaciones WHERE codubicacion IS NULL ORDER BY fecha ASC";
                 consulta[18] = "select DISTINCT contratostrabajadores.trabajador, centrostrabajo.codcentrotrabajo, puestostrabajoaevaluar.puestotrabajo from (puestostrabajoaevaluar inner join contratostrabajadores on puestostrabajoaevaluar.puestotrabajo = contratostrabajadores.puestotrabajo) inner join centrostrabajo on contratostrabajadores.contrato = centrostrabajo.contrato ";
                 consulta[19] = "select planesprevencioncentrostrabajo.* from planesPrevencionCentrosTrabajo inner join centrostrabajo on planesprevencioncentrostrabajo.centrotrabajo = centrostrabajo.codcentrotrabajo";
                 consulta[20] = "select * from PlanesPrevencionObjetivos";

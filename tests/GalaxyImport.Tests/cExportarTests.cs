@@ -44,6 +44,21 @@ namespace GalaxyImport.Tests
         }
 
         [Fact]
+        public void exportarEscribeLasUbicacionesNoEnviadasDelTecnico()
+        {
+            crearBaseDatos(
+                "INSERT INTO ubicaciones VALUES (NULL, -3.7, 40.4, 650, '2026-12-02 10:00', 'gps'), (NULL, -3.6, 40.5, 600, '2026-12-01 09:00', 'gps'), ('U1', -4, 41, 700, '2026-11-30 08:00', 'gps');");
+
+            Assert.Equal("", cExportar.exportar("O'Neil"));
+
+            string texto = leerExportacion();
+            XElement[] ubicaciones = XElement.Parse(texto).Elements("ubicaciones").ToArray();
+            Assert.Equal(new[] { "2026-12-01 09:00", "2026-12-02 10:00" }, ubicaciones.Select(u => (string)u.Element("fecha")));
+            Assert.Equal(new[] { "-3.6", "40.5", "600" }, new[] { "longitud", "latitud", "altitud" }.Select(c => (string)ubicaciones[0].Element(c)));
+            Assert.Contains("<Tecnico>O&apos;Neil</Tecnico>", texto);
+        }
+
+        [Fact]
         public void dameCentrosListaSoloLosCentrosEvaluados()
         {
             crearBaseDatos(
