@@ -392,9 +392,7 @@ namespace GalaxyImport
                 {
                     string consulta, actualizacion;
 
-                    // Because of LIMIT 1, each source row updates at most one answer. If several
-                    // answers match, only one of them receives the values.
-                    consulta = "select respuestas.codrespuesta from (respuestas inner join medidascorrectoras on respuestas.codpregunta = medidascorrectoras.codmedida) inner join preguntasriesgosespecificos on medidascorrectoras.codpregunta = preguntasriesgosespecificos.codpreguntasriesgosespecificos where codpreguntasriesgosespecificos = '" + escapar(consultaleer.GetString(0)) + "'  and respuestas.codobjetivo = '" + escapar(consultaleer.GetString(2)) + "' limit 1";
+                    consulta = "select respuestas.codrespuesta from (respuestas inner join medidascorrectoras on respuestas.codpregunta = medidascorrectoras.codmedida) inner join preguntasriesgosespecificos on medidascorrectoras.codpregunta = preguntasriesgosespecificos.codpreguntasriesgosespecificos where codpreguntasriesgosespecificos = '" + escapar(consultaleer.GetString(0)) + "'  and respuestas.codobjetivo = '" + escapar(consultaleer.GetString(2)) + "'";
                     actualizacion = "update respuestas set probabilidad = '" + escapar(consultaleer.GetString(3)) + "', severidad = '" + escapar(consultaleer.GetString(4)) + "' where codrespuesta in (" + consulta + ")";
 
                     EjecutaConsulta(actualizacion, consultaconexion);

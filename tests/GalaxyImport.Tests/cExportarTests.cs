@@ -89,7 +89,7 @@ namespace GalaxyImport.Tests
         }
 
         [Fact]
-        public void exportarCopiaProbabilidadYSeveridadALaRespuesta()
+        public void exportarCopiaProbabilidadYSeveridadATodasLasRespuestasDelRiesgo()
         {
             crearBaseDatos(riesgo +
                 "INSERT INTO probabilidadseveridad VALUES ('p1', 'centrostrabajo', 'ct1', 'Alta', 'Grave');");
@@ -97,6 +97,7 @@ namespace GalaxyImport.Tests
             Assert.Equal("", cExportar.exportar("tecnico"));
 
             Assert.Equal("Alta|Grave", consultar("SELECT probabilidad || '|' || severidad FROM respuestas WHERE codrespuesta = 'r1'"));
+            Assert.Equal("Alta|Grave", consultar("SELECT probabilidad || '|' || severidad FROM respuestas WHERE codrespuesta = 'r2'"));
         }
 
         [Fact]
