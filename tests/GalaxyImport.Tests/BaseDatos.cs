@@ -25,15 +25,10 @@ namespace GalaxyImport.Tests
 
         protected void crearBaseDatos(string filas)
         {
-            ejecutar(esquema + filas);
-        }
-
-        protected void ejecutar(string sql)
-        {
             using (SQLiteConnection conexion = new SQLiteConnection(cExportar.cadenaConexion))
             {
                 conexion.Open();
-                cExportar.EjecutaConsulta(sql, conexion);
+                cExportar.EjecutaConsulta(esquema + filas, conexion);
             }
         }
 

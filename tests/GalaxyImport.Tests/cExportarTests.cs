@@ -8,24 +8,19 @@ namespace GalaxyImport.Tests
 {
     public class cExportarTests : BaseDatos
     {
-        // Risk p1 with corrective measures m1 and m2, both answered for centre ct1.
+        // Risk P1 with corrective measures M1 and M2, both answered for centre CT1 of contract C-01.
         private const string riesgo =
-            "INSERT INTO centrosTrabajo (codCentroTrabajo, contrato, centroEvaluado) VALUES ('ct1', 'c-01', 'si');" +
-            "INSERT INTO tiposRiesgo VALUES ('tr1', 'Caídas', '1');" +
-            "INSERT INTO preguntasRiesgosEspecificos VALUES ('p1', 'tr1', '¿Suelo resbaladizo?');" +
-            "INSERT INTO medidasCorrectoras VALUES ('m1', 'p1', 'Secar', 'orden', 'no'), ('m2', 'p1', 'Señalizar', 'orden', 'no');" +
-            "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta, respuesta) VALUES ('r1', 'centrostrabajo', 'ct1', 'm1', 'si'), ('r2', 'centrostrabajo', 'ct1', 'm2', 'si');";
+            "INSERT INTO centrosTrabajo (codCentroTrabajo, contrato, centroEvaluado) VALUES ('CT1', 'C-01', 'si');" +
+            "INSERT INTO tiposRiesgo VALUES ('TR1', 'Caídas', '1');" +
+            "INSERT INTO preguntasRiesgosEspecificos VALUES ('P1', 'TR1', '¿Suelo resbaladizo?');" +
+            "INSERT INTO medidasCorrectoras VALUES ('M1', 'P1', 'Secar & <limpiar> \"ya\" ''hoy''', 'orden', 'no'), ('M2', 'P1', 'Señalizar', 'orden', 'no');" +
+            "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta, respuesta) VALUES ('R1', 'centrostrabajo', 'CT1', 'M1', 'si'), ('R2', 'centrostrabajo', 'CT1', 'M2', 'si');";
 
         [Fact]
         public void exportarEscribeLasFilasDeCadaTabla()
         {
-            crearBaseDatos(
-                "INSERT INTO centrosTrabajo (codCentroTrabajo, contrato, centroEvaluado, DGETipoEvaluacion) VALUES ('CT1', 'C-01', 'si', 'inicial');" +
+            crearBaseDatos(riesgo +
                 "INSERT INTO partetecnico (contrato, centroTrabajo, concepto) VALUES ('C-01', 'CT1', '1ª Visita');" +
-                "INSERT INTO tiposRiesgo VALUES ('TR1', 'Caídas', '1');" +
-                "INSERT INTO preguntasRiesgosEspecificos VALUES ('P1', 'TR1', '¿Suelo resbaladizo?');" +
-                "INSERT INTO medidasCorrectoras VALUES ('M1', 'P1', 'Secar & <limpiar> \"ya\" ''hoy''', 'orden', 'no');" +
-                "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta, respuesta) VALUES ('R1', 'centrostrabajo', 'CT1', 'M1', 'si'), ('R2', 'centrostrabajo', 'CT1', 'M1', 'no');" +
                 "INSERT INTO RecursosHumanos VALUES ('{ab-12}');");
 
             Assert.Equal("", cExportar.exportar("tecnico"));
@@ -78,26 +73,26 @@ namespace GalaxyImport.Tests
         public void exportarCopiaElMotivoATodasLasRespuestasDelRiesgo()
         {
             crearBaseDatos(riesgo +
-                "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta) VALUES ('r3', 'centrostrabajo', 'ct2', 'm1');" +
-                "INSERT INTO motivosriesgosespecificos VALUES ('p1', 'centrostrabajo', 'ct1', 'Suelo mojado');");
+                "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta) VALUES ('R3', 'centrostrabajo', 'CT2', 'M1');" +
+                "INSERT INTO motivosriesgosespecificos VALUES ('P1', 'centrostrabajo', 'CT1', 'Suelo mojado');");
 
             Assert.Equal("", cExportar.exportar("tecnico"));
 
-            Assert.Equal("Suelo mojado", consultar("SELECT motivo FROM respuestas WHERE codrespuesta = 'r1'"));
-            Assert.Equal("Suelo mojado", consultar("SELECT motivo FROM respuestas WHERE codrespuesta = 'r2'"));
-            Assert.Equal("", consultar("SELECT motivo FROM respuestas WHERE codrespuesta = 'r3'"));
+            Assert.Equal("Suelo mojado", consultar("SELECT motivo FROM respuestas WHERE codrespuesta = 'R1'"));
+            Assert.Equal("Suelo mojado", consultar("SELECT motivo FROM respuestas WHERE codrespuesta = 'R2'"));
+            Assert.Equal("", consultar("SELECT motivo FROM respuestas WHERE codrespuesta = 'R3'"));
         }
 
         [Fact]
         public void exportarCopiaProbabilidadYSeveridadATodasLasRespuestasDelRiesgo()
         {
             crearBaseDatos(riesgo +
-                "INSERT INTO probabilidadseveridad VALUES ('p1', 'centrostrabajo', 'ct1', 'Alta', 'Grave');");
+                "INSERT INTO probabilidadseveridad VALUES ('P1', 'centrostrabajo', 'CT1', 'Alta', 'Grave');");
 
             Assert.Equal("", cExportar.exportar("tecnico"));
 
-            Assert.Equal("Alta|Grave", consultar("SELECT probabilidad || '|' || severidad FROM respuestas WHERE codrespuesta = 'r1'"));
-            Assert.Equal("Alta|Grave", consultar("SELECT probabilidad || '|' || severidad FROM respuestas WHERE codrespuesta = 'r2'"));
+            Assert.Equal("Alta|Grave", consultar("SELECT probabilidad || '|' || severidad FROM respuestas WHERE codrespuesta = 'R1'"));
+            Assert.Equal("Alta|Grave", consultar("SELECT probabilidad || '|' || severidad FROM respuestas WHERE codrespuesta = 'R2'"));
         }
 
         [Fact]
