@@ -21,8 +21,8 @@ namespace GalaxyImport
         public static string exportar(string tecnico)
         {
             SQLiteCommand comm;
-            SQLiteConnection conexion;
-            SQLiteDataReader leer;
+            SQLiteConnection conexion = null;
+            SQLiteDataReader leer = null;
 
             // The export file is opened without append, so each run overwrites the previous
             // export.
@@ -235,12 +235,15 @@ namespace GalaxyImport
                 return "";
             }
             catch (Exception exp) { 
+                escritor.Close();
+                if (leer != null) leer.Close();
+                if (conexion != null) conexion.Close();
                 return exp.Message.ToString(); 
             }
         }
         /// <summary>
         /// Returns a reader that is still open on its own connection. The caller must close the
-        /// reader, and nothing here closes the connection.
+        /// reader, which also closes the connection.
         /// </summary>
         public static SQLiteDataReader dameCentros()
         {
@@ -252,7 +255,7 @@ namespace GalaxyImport
             comm.Connection = conexion;
             comm.Connection.Open();
             comm.CommandText = @"select partetecnico.contrato, partetecnico.empresa, partetecnico.direccion, partetecnico.fecha, partetecnico.horainicio from centrosTrabajo, partetecnico where centroEvaluado = 'si' and codcentrotrabajo = centrotrabajo";
-            leer = comm.ExecuteReader();
+            leer = comm.ExecuteReader(CommandBehavior.CloseConnection);
             return leer;
         }
 
@@ -265,7 +268,7 @@ namespace GalaxyImport
             // With no rows, the list holds a single fixed literal, so the spliced IN clause is
             // never written as empty parentheses.
             string objetivos = "('û®')";
-            SQLiteCommand comm = new SQLiteCommand(@"SELECT DISTINCT codobjetivo FROM respuestas, centrosTrabajo WHERE centroEvaluado='si' AND objetivo='centrostrabajo'");
+            SQLiteCommand comm = new SQLiteCommand(@"SELECT DISTINCT codobjetivo FROM respuestas, centrosTrabajo WHERE respuestas.codobjetivo=centrosTrabajo.codcentrotrabajo AND centroEvaluado='si' AND objetivo='centrostrabajo'");
             SQLiteConnection conexion = new SQLiteConnection(cadenaConexion);
             comm.Connection = conexion;
             comm.Connection.Open();
@@ -393,7 +396,7 @@ namespace GalaxyImport
                     string consulta, actualizacion;
 
                     consulta = "select respuestas.codrespuesta from (respuestas inner join medidascorrectoras on respuestas.codpregunta = medidascorrectoras.codmedida) inner join preguntasriesgosespecificos on medidascorrectoras.codpregunta = preguntasriesgosespecificos.codpreguntasriesgosespecificos where codpreguntasriesgosespecificos = '" + escapar(consultaleer.GetString(0)) + "'  and respuestas.codobjetivo = '" + escapar(consultaleer.GetString(2)) + "'";
-                    actualizacion = "update respuestas set probabilidad = '" + escapar(consultaleer.GetString(3)) + "', severidad = '" + escapar(consultaleer.GetString(4)) + "' where codrespuesta in (" + consulta + ")";
+                    actualizacion = "update respuestas set probabilidad = '" + escapar(consultaleer[3]) + "', severidad = '" + escapar(consultaleer[4]) + "' where codrespuesta in (" + consulta + ")";
 
                     EjecutaConsulta(actualizacion, consultaconexion);
 

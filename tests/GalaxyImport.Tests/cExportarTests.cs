@@ -20,6 +20,8 @@ namespace GalaxyImport.Tests
         public void exportarEscribeLasFilasDeCadaTabla()
         {
             crearBaseDatos(riesgo +
+                "INSERT INTO centrosTrabajo (codCentroTrabajo, contrato, centroEvaluado) VALUES ('CT2', 'C-01', 'no');" +
+                "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta) VALUES ('R3', 'centrostrabajo', 'CT2', 'M1');" +
                 "INSERT INTO partetecnico (contrato, centroTrabajo, concepto) VALUES ('C-01', 'CT1', '1ª Visita');" +
                 "INSERT INTO RecursosHumanos VALUES ('{ab-12}');");
 
@@ -28,7 +30,7 @@ namespace GalaxyImport.Tests
             string texto = leerExportacion();
             XElement raiz = XElement.Parse(texto);
             Assert.Equal("C-01", (string)raiz.Element("partetecnico").Element("contrato"));
-            Assert.Equal("CT1", (string)raiz.Element("centrostrabajo").Element("codCentroTrabajo"));
+            Assert.Equal(new[] { "CT1" }, raiz.Elements("centrostrabajo").Select(c => (string)c.Element("codCentroTrabajo")));
             XElement[] respuestas = raiz.Elements("respuestas_medidasCorrectoras_preguntasRiesgosEspecificos_tiposRiesgo_centrosTrabajo").ToArray();
             Assert.Equal(new[] { "R1", "R2" }, respuestas.Select(r => (string)r.Element("codrespuesta")).OrderBy(c => c));
             Assert.Equal("æø", (string)respuestas[0].Element("motivo"));
@@ -87,12 +89,14 @@ namespace GalaxyImport.Tests
         public void exportarCopiaProbabilidadYSeveridadATodasLasRespuestasDelRiesgo()
         {
             crearBaseDatos(riesgo +
-                "INSERT INTO probabilidadseveridad VALUES ('P1', 'centrostrabajo', 'CT1', 'Alta', 'Grave');");
+                "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta) VALUES ('R3', 'centrostrabajo', 'CT2', 'M1');" +
+                "INSERT INTO probabilidadseveridad VALUES ('P1', 'centrostrabajo', 'CT2', NULL, 'Leve'), ('P1', 'centrostrabajo', 'CT1', 'Alta', 'Grave');");
 
             Assert.Equal("", cExportar.exportar("tecnico"));
 
             Assert.Equal("Alta|Grave", consultar("SELECT probabilidad || '|' || severidad FROM respuestas WHERE codrespuesta = 'R1'"));
             Assert.Equal("Alta|Grave", consultar("SELECT probabilidad || '|' || severidad FROM respuestas WHERE codrespuesta = 'R2'"));
+            Assert.Equal("|Leve", consultar("SELECT probabilidad || '|' || severidad FROM respuestas WHERE codrespuesta = 'R3'"));
         }
 
         [Fact]
