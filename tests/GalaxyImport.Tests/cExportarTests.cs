@@ -8,20 +8,20 @@ namespace GalaxyImport.Tests
 {
     public class cExportarTests : BaseDatos
     {
-        // Risk P1 with corrective measures M1 and M2, both answered for centre CT1 of contract C-01.
+        // Risk P1 with corrective measures M1 and M2, both answered for centre CT1 of contract C-01,
+        // and M1 answered as R3 for centre CT2.
         private const string riesgo =
             "INSERT INTO centrosTrabajo (codCentroTrabajo, contrato, centroEvaluado) VALUES ('CT1', 'C-01', 'si');" +
             "INSERT INTO tiposRiesgo VALUES ('TR1', 'Caídas', '1');" +
             "INSERT INTO preguntasRiesgosEspecificos VALUES ('P1', 'TR1', '¿Suelo resbaladizo?');" +
             "INSERT INTO medidasCorrectoras VALUES ('M1', 'P1', 'Secar & <limpiar> \"ya\" ''hoy''', 'orden', 'no'), ('M2', 'P1', 'Señalizar', 'orden', 'no');" +
-            "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta, respuesta) VALUES ('R1', 'centrostrabajo', 'CT1', 'M1', 'si'), ('R2', 'centrostrabajo', 'CT1', 'M2', 'si');";
+            "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta, respuesta) VALUES ('R1', 'centrostrabajo', 'CT1', 'M1', 'si'), ('R2', 'centrostrabajo', 'CT1', 'M2', 'si'), ('R3', 'centrostrabajo', 'CT2', 'M1', NULL);";
 
         [Fact]
         public void exportarEscribeLasFilasDeCadaTabla()
         {
             crearBaseDatos(riesgo +
                 "INSERT INTO centrosTrabajo (codCentroTrabajo, contrato, centroEvaluado) VALUES ('CT2', 'C-01', 'no');" +
-                "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta) VALUES ('R3', 'centrostrabajo', 'CT2', 'M1');" +
                 "INSERT INTO partetecnico (contrato, centroTrabajo, concepto) VALUES ('C-01', 'CT1', '1ª Visita');" +
                 "INSERT INTO RecursosHumanos VALUES ('{ab-12}');");
 
@@ -75,7 +75,6 @@ namespace GalaxyImport.Tests
         public void exportarCopiaElMotivoATodasLasRespuestasDelRiesgo()
         {
             crearBaseDatos(riesgo +
-                "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta) VALUES ('R3', 'centrostrabajo', 'CT2', 'M1');" +
                 "INSERT INTO motivosriesgosespecificos VALUES ('P1', 'centrostrabajo', 'CT1', 'Suelo mojado');");
 
             Assert.Equal("", cExportar.exportar("tecnico"));
@@ -89,7 +88,6 @@ namespace GalaxyImport.Tests
         public void exportarCopiaProbabilidadYSeveridadATodasLasRespuestasDelRiesgo()
         {
             crearBaseDatos(riesgo +
-                "INSERT INTO respuestas (codrespuesta, objetivo, codobjetivo, codpregunta) VALUES ('R3', 'centrostrabajo', 'CT2', 'M1');" +
                 "INSERT INTO probabilidadseveridad VALUES ('P1', 'centrostrabajo', 'CT2', NULL, 'Leve'), ('P1', 'centrostrabajo', 'CT1', 'Alta', 'Grave');");
 
             Assert.Equal("", cExportar.exportar("tecnico"));
