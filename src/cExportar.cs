@@ -33,7 +33,6 @@ namespace GalaxyImport
             // of consulta[i], so both must keep the same index and length.
             string[] tabla = new string[29];
             string[] consulta = new string[29];
-            string[] columna = new string[29];
             string objetivos = "";
             string contratos = "";
 
@@ -341,7 +340,6 @@ namespace GalaxyImport
 
             // Rows are distinct, so an identical reason is applied once per risk and target.
             string sql = "select distinct codriesgoespecifico, objetivo, codobjetivo, motivo from motivosriesgosespecificos where motivo is not null and motivo <> '' and motivo <> 'null'";
-            int j = 0;
             comconsulta = new SQLiteCommand(sql);
             consultaconexion = new SQLiteConnection(cadenaConexion);
             comconsulta.Connection = consultaconexion;
@@ -349,7 +347,6 @@ namespace GalaxyImport
             consultaleer = comconsulta.ExecuteReader();
             if (consultaleer.HasRows)
             {
-                j = 0;
                 while (consultaleer.Read())
                 {
                     string consulta, actualizacion;
@@ -382,7 +379,6 @@ namespace GalaxyImport
             SQLiteDataReader consultaleer;
             
             string sql = "select codriesgoespecifico, objetivo, codobjetivo, probabilidad, severidad from probabilidadseveridad";
-            int j = 0;
             comconsulta = new SQLiteCommand(sql);
             consultaconexion = new SQLiteConnection(cadenaConexion);
             comconsulta.Connection = consultaconexion;
@@ -390,7 +386,6 @@ namespace GalaxyImport
             consultaleer = comconsulta.ExecuteReader();
             if (consultaleer.HasRows)
             {
-                j = 0;
                 while (consultaleer.Read())
                 {
                     string consulta, actualizacion;
