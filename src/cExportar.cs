@@ -84,7 +84,7 @@ namespace GalaxyImport
 
                 // This subquery restricts consulta[9] to work posts that have answers for the same
                 // contracts.
-                string puestos; puestos = "SELECT DISTINCT puestosTrabajoAEvaluar.codpuestoTrabajoAEvaluar FROM respuestas, puestosTrabajoAEvaluar WHERE respuestas.codobjetivo=puestosTrabajoAEvaluar.codpuestoTrabajoAEvaluar AND objetivo='evaluacionespuestotrabajo' AND puestosTrabajoAEvaluar.contrato in " + contratos;
+                string puestos = "SELECT DISTINCT puestosTrabajoAEvaluar.codpuestoTrabajoAEvaluar FROM respuestas, puestosTrabajoAEvaluar WHERE respuestas.codobjetivo=puestosTrabajoAEvaluar.codpuestoTrabajoAEvaluar AND objetivo='evaluacionespuestotrabajo' AND puestosTrabajoAEvaluar.contrato in " + contratos;
                 consulta[9] = "SELECT respuestas.*, puestosTrabajoAEvaluar.codpuestotrabajoaevaluar, puestosTrabajoAEvaluar.contrato, medidasCorrectoras.antigua, medidasCorrectoras.medida, medidasCorrectoras.categoriaMedida, medidasCorrectoras.codpregunta AS codPreguntaRiesgoEspecificos, preguntasRiesgosEspecificos.pregunta, tiposRiesgo.riesgo, tiposRiesgo.orden FROM respuestas, medidasCorrectoras, preguntasRiesgosEspecificos, tiposRiesgo, puestosTrabajoAEvaluar WHERE preguntasRiesgosEspecificos.codpreguntasRiesgosEspecificos=medidasCorrectoras.codpregunta AND preguntasRiesgosEspecificos.riesgo=tiposRiesgo.codtipoRiesgo AND respuestas.codpregunta=medidasCorrectoras.codmedida AND respuestas.codobjetivo=puestosTrabajoAEvaluar.codpuestoTrabajoAEvaluar AND objetivo='evaluacionespuestotrabajo' AND puestosTrabajoAEvaluar.contrato IN" + contratos + " AND puestosTrabajoAEvaluar.codpuestoTrabajoAEvaluar IN (" + puestos + ") ";
                 
                 consulta[10] = "SELECT DISTINCT codobjetivo, contrato, DGETipoEvaluacion, centroEvaluado, objetivo FROM respuestas, centrosTrabajo WHERE respuestas.codobjetivo=centrosTrabajo.codcentrotrabajo AND objetivo='centrostrabajo' AND centroEvaluado='si'";
@@ -237,7 +237,7 @@ namespace GalaxyImport
                 escritor.Close();
                 if (leer != null) leer.Close();
                 if (conexion != null) conexion.Close();
-                return exp.Message.ToString(); 
+                return exp.Message; 
             }
         }
         /// <summary>
@@ -431,7 +431,6 @@ namespace GalaxyImport
             {
                 command.CommandText = s;
                 command.ExecuteNonQuery();
-                command.Dispose();
             }
         }
     }
