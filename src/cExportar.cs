@@ -300,7 +300,7 @@ namespace GalaxyImport
         /// </summary>
         private static string obtenerContratos(string campo)
         {
-            string objetivos = "('û®')";
+            string contratos = "('û®')";
             SQLiteCommand comm = new SQLiteCommand(@"SELECT DISTINCT contrato FROM respuestas, centrosTrabajo WHERE centroEvaluado='si' AND objetivo='centrostrabajo'");
             SQLiteConnection conexion = new SQLiteConnection(cadenaConexion);
             comm.Connection = conexion;
@@ -309,23 +309,23 @@ namespace GalaxyImport
 
             if (leer.HasRows)
             {
-                objetivos = "(";
+                contratos = "(";
                 while (leer.Read())
                 {
-                    objetivos = objetivos + "'" + escapar(leer[campo]) + "', ";
+                    contratos = contratos + "'" + escapar(leer[campo]) + "', ";
                 }
 
                 // Trimming works as in obtenerObjetivos: the last two characters are dropped and
                 // ")" is appended.
-                if (objetivos.Contains(","))
-                    objetivos = objetivos.Substring(0, objetivos.Length - 2) + ")";
+                if (contratos.Contains(","))
+                    contratos = contratos.Substring(0, contratos.Length - 2) + ")";
                 else
-                    objetivos = "('û®')";
+                    contratos = "('û®')";
             }
             comm.Connection.Close();
             conexion.Close();
 
-            return objetivos;
+            return contratos;
         }
 
         /// <summary>
